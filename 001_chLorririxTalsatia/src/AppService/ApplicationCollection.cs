@@ -135,7 +135,7 @@ namespace ch.Lorririx.Talsatia.AppService
 	}
 
 	/// <summary>
-	/// Only holds a native collection. Items are added through Add, not loaded here.
+	/// Loads the applications of a template from the native collection.
 	/// </summary>
 	public class ApplicationCollectionCOM : ApplicationCollection
 	{
@@ -151,6 +151,29 @@ namespace ch.Lorririx.Talsatia.AppService
 	#endregion
 		
 		#region public methods
+		/// <summary>
+		/// Applications are appended, so loading the same instance twice yields duplicates. An empty
+		/// result is reported as false, the same as a failure.
+		/// </summary>
+		public bool Load(Session session, int templateId)
+		{
+			try
+			{
+				// Load the object
+				comApplicationCollection.Init(session.NativeObject, templateId);
+				int count = comApplicationCollection.Count;
+				for(int i=0;i < count;i++)
+				{
+					UpApplication comApplication = (UpApplication)comApplicationCollection.get_Application(i);
+					applications.Add(new ApplicationCOM(comApplication));
+				}
+				return ((comApplicationCollection != null) && (applications.Count > 0));
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
 		#endregion
 
 		#region private methods

@@ -181,7 +181,7 @@ namespace ch.Lorririx.Talsatia.AppService
 			try
 			{
 				// Load the object
-				comDataPack.Init(session, dataPackId);
+				comDataPack.Init(session.NativeObject, dataPackId);
 				// Write the properties to base members
 				InternalInit();
 				// If the object is valid return true

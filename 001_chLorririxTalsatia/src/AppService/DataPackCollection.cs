@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Xml.Serialization;
+using ch.Lorririx.Talsatia.SessionService;
 
 namespace ch.Lorririx.Talsatia.AppService
 {
@@ -162,8 +163,7 @@ namespace ch.Lorririx.Talsatia.AppService
 	}
 
 	/// <summary>
-	/// Only the COM object is created here; the inherited dataPacks list starts empty and is not
-	/// filled from it.
+	/// Loads the data packs of an application from the native collection.
 	/// </summary>
 	public class DataPackCollectionCOM : DataPackCollection
 	{
@@ -172,6 +172,32 @@ namespace ch.Lorririx.Talsatia.AppService
 		public DataPackCollectionCOM()
 		{
 			comDataPackCollection = new UpDataPackCollectionClass();
+		}
+
+		/// <summary>
+		/// A dataPackId of -1 loads all the application's data packs, any other id only that one.
+		/// Data packs are appended; an empty result is reported as false, the same as a failure.
+		/// </summary>
+		public bool Load (Session session, int applicationId, int dataPackId)
+		{
+			try
+			{
+				comDataPackCollection.Init (session.NativeObject, applicationId);
+				int count = comDataPackCollection.Count;
+				for (int i = 0; i < count; i++)
+				{
+					UpDataPack comDataPack = (UpDataPack) comDataPackCollection.get_DataPack (i);
+					if (dataPackId == -1 || comDataPack.Id == dataPackId)
+					{
+						dataPacks.Add (new DataPackCOM (comDataPack));
+					}
+				}
+				return ((comDataPackCollection != null) && (dataPacks.Count > 0));
+			}
+			catch (Exception)
+			{
+				return false;
+			}
 		}
 
 		public UpDataPackCollection NativeObject

@@ -229,8 +229,7 @@ namespace ch.Lorririx.Talsatia.AppService
 		private void SetRootDirectories (Session session)
 		{
 			UpAppEnvironment environment = new UpAppEnvironmentClass ();
-			// The wrapper Session is passed here, not session.NativeObject as in Init.
-			environment.Init (session);
+			environment.Init (session.NativeObject);
 			// Always true right after construction; failures show up as exceptions from Init
 			// instead.
 			if (environment != null)

@@ -111,6 +111,25 @@ namespace ch.Lorririx.Talsatia.Tools
 				return false;
 			}
 		}
+		/// <summary>
+		/// Opens the records of the form's table, and table is set to that table's name. Any exception
+		/// returns false and leaves table and query unchanged.
+		/// </summary>
+		public bool Load(Session session, int formId)
+		{
+			try
+			{
+				// Load the object
+				comDataPump.Init(session.NativeObject, formId);
+				table = comDataPump.Table;
+				query = "";
+				return (comDataPump != null);
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
 		#endregion
 
 		#region public properties
