@@ -4,8 +4,9 @@ using System.Windows.Forms;
 using Microsoft.Office.Tools.Word;
 
 using System.IO;
+using System.Text;
 
-using Ipreports = utils.net.talsatia.Webservices.Ipreports;
+using ch.Lorririx.Talsatia.Common;
 
 namespace WordReport
 {
@@ -311,16 +312,16 @@ namespace WordReport
             if (cbCompanyDataOnly.Checked)
             {
                 // The chosen filters are added together as flag values. With all three checked,
-                // the sum is Company + Mailblock + MainContact.
-                options += (int)Ipreports.MailingListOptions.Company;
+                // the sum is CompanyDataOnly + MailBlock + MainContactOnly.
+                options += CRMOptions.CompanyDataOnly;
             }
             if (cbMailBlock.Checked)
             {
-                options += (int)Ipreports.MailingListOptions.Mailblock;
+                options += CRMOptions.MailBlock;
             }
             if (cbMainContactOnly.Checked)
             {
-                options += (int)Ipreports.MailingListOptions.MainContact;
+                options += CRMOptions.MainContactOnly;
             }
 
             // Clear removes columns as well as items, so the column set is rebuilt from whatever
@@ -384,6 +385,33 @@ namespace WordReport
          
          Cursor.Current = Cursors.Default;
 
+      }
+      /// <summary>
+      /// The document's text is the letter: each contact listed in the CRM group gets a copy in which
+      /// every «Column» is replaced by the contact's value, and the document's text becomes those
+      /// letters, each after a page break. With no contacts listed the document stays as it is.
+      /// </summary>
+      public void GenerateCircularLetter()
+      {
+         if (listCRMRecords.Items.Count == 0)
+         {
+            return;
+         }
+
+         string letter = document.Content.Text;
+         StringBuilder letters = new StringBuilder();
+
+         foreach (ListViewItem contact in listCRMRecords.Items)
+         {
+            string text = letter;
+            for (int i = 0; i < listCRMRecords.Columns.Count; i++)
+            {
+               text = text.Replace("\u00ab" + listCRMRecords.Columns[i].Text + "\u00bb", contact.SubItems[i].Text);
+            }
+            letters.Append('\f').Append(text);
+         }
+
+         document.Content.Text = letters.ToString();
       }
       #endregion
 

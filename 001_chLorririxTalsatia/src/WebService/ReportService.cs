@@ -977,6 +977,115 @@ namespace ch.Lorririx.Talsatia.WebService
 		}
 
 		/// <summary>
+		/// Get the mailing list types of an application: its data packs, id and table
+		/// </summary>
+		[WebMethod( Description = "Get Talsatia mailing list types" )]
+		public System.Data.DataSet GetMailingListTypes( string company, string user, string password, string sessionId, string ticket, int applicationId )
+		{
+			try
+			{
+				// dataset to return
+				DataSet ds = new DataSet();
+
+				// connect
+				string t = ticket;
+				SessionService.Session session = new SessionService.Session();
+				if ( !ConnectSession( session, ref t, company, user, password, ref sessionId ) )
+				{
+					DisconnectSession( session, t, sessionId, ticket.Length == 0 );
+					return null;
+				}
+
+				// retrieve
+				AppService.DataPackCollectionCOM dataPacks = new AppService.DataPackCollectionCOM();
+				dataPacks.Load( session, applicationId, -1 );
+
+				ds.Tables.Add( "MailingListTypes" );
+				ds.Tables[0].Columns.Add( "id" );
+				ds.Tables[0].Columns.Add( "name" );
+				foreach ( AppService.DataPack dataPack in dataPacks )
+				{
+					ds.Tables[0].Rows.Add( dataPack.Id, dataPack.Table );
+				}
+
+				// disconnect
+				DisconnectSession( session, t, sessionId, ticket.Length == 0 );
+
+				return ds;
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Get a mailing list: the records of the application's data pack whose table is listType,
+		/// filtered by the Common.CRMOptions flags in option
+		/// </summary>
+		[WebMethod( Description = "Get Talsatia mailing list" )]
+		public System.Data.DataSet GetMailingList( string company, string user, string password, string sessionId, string ticket, int applicationId, string listType, int option )
+		{
+			try
+			{
+				// dataset to return
+				DataSet ds = new DataSet();
+
+				// connect
+				string t = ticket;
+				SessionService.Session session = new SessionService.Session();
+				if ( !ConnectSession( session, ref t, company, user, password, ref sessionId ) )
+				{
+					DisconnectSession( session, t, sessionId, ticket.Length == 0 );
+					return null;
+				}
+
+				// the table is the one of the data pack found, not the caller's text
+				AppService.DataPackCollectionCOM dataPacks = new AppService.DataPackCollectionCOM();
+				dataPacks.Load( session, applicationId, -1 );
+				string table = "";
+				foreach ( AppService.DataPack dataPack in dataPacks )
+				{
+					if ( dataPack.Table == listType )
+					{
+						table = dataPack.Table;
+					}
+				}
+
+				if ( table.Length > 0 )
+				{
+					string sql = string.Format( "SELECT * FROM {0} WHERE 1=1", table );
+					if ( ( option & Common.CRMOptions.CompanyDataOnly ) != 0 )
+					{
+						sql += " AND lcompany=1";
+					}
+					if ( ( option & Common.CRMOptions.MainContactOnly ) != 0 )
+					{
+						sql += " AND lmaincontact=1";
+					}
+					if ( ( option & Common.CRMOptions.MailBlock ) != 0 )
+					{
+						sql += " AND lmailblock=0";
+					}
+
+					Tools.DataPumpCOM dataPump = new Tools.DataPumpCOM();
+					dataPump.Load( session, sql );
+					FillDataSet( table, dataPump, ref ds );
+					dataPump.CloseQuery();
+				}
+
+				// disconnect
+				DisconnectSession( session, t, sessionId, ticket.Length == 0 );
+
+				return ds;
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+		}
+
+		/// <summary>
 		/// Save a document on server
 		/// </summary>
 		[WebMethod( Description = "Save a document on server " )]
