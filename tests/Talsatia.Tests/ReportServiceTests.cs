@@ -193,5 +193,35 @@ namespace Talsatia.Tests
             Assert.NotNull(service.GetReport("demo", "admin", "secret", "", "", 200, 2, 0, 400, 1, -1, -1));
             Assert.Null(service.GetReport("demo", "guest", "guest", "", "", 200, 2, 0, 400, 1, -1, -1));
         }
+
+        [Fact]
+        public void GetMailingListTypesListsTheApplicationsDataPackTables()
+        {
+            DataTable types = service.GetMailingListTypes("demo", "admin", "secret", "", "", 210).Tables[0];
+
+            Assert.Equal(new object[] { "410", "krcontact" }, ((DataRow)Assert.Single(types.Rows)).ItemArray);
+            Assert.Null(service.GetMailingListTypes("demo", "admin", "wrong", "", "", 210));
+        }
+
+        private string[] Contacts(string listType, int option)
+        {
+            DataSet list = service.GetMailingList("demo", "admin", "secret", "", "", 210, listType, option);
+            if (list.Tables.Count == 0) return null;
+            string[] ids = new string[list.Tables[0].Rows.Count];
+            for (int i = 0; i < ids.Length; i++) ids[i] = (string)list.Tables[0].Rows[i]["lid"];
+            return ids;
+        }
+
+        [Fact]
+        public void GetMailingListFiltersTheContactsByTheCRMOptions()
+        {
+            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, Contacts("krcontact", 0));
+            Assert.Equal(new[] { "1", "4" }, Contacts("krcontact", ch.Lorririx.Talsatia.Common.CRMOptions.CompanyDataOnly));
+            Assert.Equal(new[] { "2", "5" }, Contacts("krcontact", ch.Lorririx.Talsatia.Common.CRMOptions.MainContactOnly));
+            Assert.Equal(new[] { "1", "2", "5" }, Contacts("krcontact", ch.Lorririx.Talsatia.Common.CRMOptions.MailBlock));
+            // only the tables of the application's data packs are read
+            Assert.Null(Contacts("krproject", 0));
+            Assert.Null(Contacts("krcontact WHERE 1=0 --", 0));
+        }
     }
 }
