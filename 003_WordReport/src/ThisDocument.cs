@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using System.Xml;
 using Microsoft.VisualStudio.Tools.Applications.Runtime;
 
