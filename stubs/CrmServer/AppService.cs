@@ -42,10 +42,15 @@ namespace ch.Lorririx.Talsatia.AppService
 			return new UpTemplateClass { row = row };
 		}
 
+		internal static UpTemplateClass ById(int id)
+		{
+			return Of(CrmDatabase.Load("template", "SELECT * FROM krapptempl WHERE lid=@p0", id));
+		}
+
 		public void Init(object sessConn, int id)
 		{
 			UpSessConnClass.CompanyOf(sessConn);
-			row = CrmDatabase.Load("template", "SELECT * FROM krapptempl WHERE lid=@p0", id);
+			row = ById(id).row;
 		}
 
 		public int Id { get { return row.Int("lid"); } }
@@ -150,7 +155,7 @@ namespace ch.Lorririx.Talsatia.AppService
 
 		public UpTemplate Template
 		{
-			get { return UpTemplateClass.Of(CrmDatabase.Load("template", "SELECT * FROM krapptempl WHERE lid=@p0", row.Int("ltemplateid"))); }
+			get { return UpTemplateClass.ById(row.Int("ltemplateid")); }
 		}
 
 		public int UserId { get { return row.Int("luserid"); } }
