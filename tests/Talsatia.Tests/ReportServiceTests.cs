@@ -135,6 +135,11 @@ namespace Talsatia.Tests
             Assert.Equal("<notes>one</notes>", service.GetDocumentContent("demo", "admin", "secret", "", "", 2, 1));
             Assert.Equal("<notes>two</notes>", service.GetDocumentContent("demo", "admin", "secret", "", "", 2, 2));
             Assert.True(File.Exists(Path.Combine(company.Folder, "files", "UpDMS", "DocumentCenter", "2_2_notes.xml")));
+
+            // a rights key is read by the users whom it grants reading, and only by them
+            company.Execute("UPDATE krdmsdocument SET txtrights='confidential' WHERE lid=2");
+            Assert.Equal("<notes>two</notes>", service.GetDocumentContent("demo", "admin", "secret", "", "", 2, 2));
+            Assert.Equal("", service.GetDocumentContent("demo", "guest", "guest", "", "", 2, 2));
         }
 
         private static ServerDocument Open(byte[] report)
@@ -183,6 +188,11 @@ namespace Talsatia.Tests
             Assert.Equal(2, Cached(report, "cachedFolderId"));
             Assert.Equal(1, Cached(report, "cachedDocumentId"));
             Assert.False(File.Exists(Path.Combine(company.Folder, "reports", "1_1_Letter.doc")));
+
+            // a name with spaces is copied from its own file, under a name without them
+            company.Execute("INSERT INTO krdmsrevision VALUES (1, 2, 'Dear Ada.doc', 'application/msword')");
+            File.WriteAllText(Path.Combine(company.Folder, "files", "UpDMS", "DocumentCenter", "1_2_Dear Ada.doc"), "Dear Ada");
+            Assert.Equal("Dear Ada", Encoding.UTF8.GetString(Open(service.GetReport("demo", "admin", "secret", "", "", 200, 0, 0, 400, 1, 1, 2)).Content));
         }
 
         [Fact]

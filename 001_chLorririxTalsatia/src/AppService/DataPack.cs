@@ -210,9 +210,9 @@ namespace ch.Lorririx.Talsatia.AppService
 			multilanguageTable = comDataPack.MLTable;
 			createTable = comDataPack.CreateTable;
 			// Application and parent are optional on the native side. When one is missing, its id
-			// keeps its previous value: 0 for applicationId, -1 for parentDataPackId.
-			if (comDataPack.Application != null) { applicationId = comDataPack.Application.Id; }
-			if (comDataPack.ParentDataPack != null) { parentDataPackId = comDataPack.ParentDataPack.Id; }
+			// is 0 for applicationId, -1 for parentDataPackId.
+			applicationId = (comDataPack.Application != null) ? comDataPack.Application.Id : 0;
+			parentDataPackId = (comDataPack.ParentDataPack != null) ? comDataPack.ParentDataPack.Id : -1;
 		}
 		#endregion
 		

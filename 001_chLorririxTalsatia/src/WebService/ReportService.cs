@@ -198,6 +198,7 @@ namespace ch.Lorririx.Talsatia.WebService
             {
                 // Default values
                 manifestPathTemplate = @"http://{0}/{1}rep/";
+                assemblyPathTemplate = manifestPathTemplate;
                 documentPathTemplate = @"{0}reports\{1}";
                 solutionName = "wordreport";
                 solutionVersion = "1.0.0.0";
@@ -410,6 +411,8 @@ namespace ch.Lorririx.Talsatia.WebService
 				}
             }
 
+            // the DMS file keeps its name; only the downloaded copy is named without spaces
+            string dmsDocumentName = documentName;
             documentName = documentName.Replace( " ", "_" );
  
             if ( documentName.Length > 0 && fileType.Contains( "application/msword" ) )
@@ -451,7 +454,7 @@ namespace ch.Lorririx.Talsatia.WebService
                 dataPump.CloseQuery();
 
                 downloadDocument = string.Format( documentPathTemplate, installDir, documentName );
-                string newDocument = string.Format( @"{0}files\{1}\{2}\{3}", installDir, templateName, installApp, documentName );
+                string newDocument = string.Format( @"{0}files\{1}\{2}\{3}", installDir, templateName, installApp, dmsDocumentName );
                 try
                 {
                     System.IO.File.Copy( newDocument, downloadDocument, true );
@@ -1207,6 +1210,19 @@ namespace ch.Lorririx.Talsatia.WebService
 			        ((DMS.IDMSDocument)xmlDoc).Init(session.NativeObject, documentId, (int)DMS.LockId.READ_LOCK);
 
 			        originalName = ((DMS.IDMSDocument)xmlDoc).get_FileName(revisionId);
+
+			        // document's rights
+			        string documentKey = ((DMS.IDMSDocument)xmlDoc).Rights;
+			        if (documentKey.Length > 0)
+			        {
+			            DMS.DMSRights rightHelper = new DMS.DMSRightsClass();
+			            ((DMS.IDMSRights)rightHelper).Init( session.NativeObject );
+			            if (((DMS.IDMSRights)rightHelper).HasRight( documentKey, ((SessionService.IUpSessConn)session.NativeObject).User, DMS.RightsMask.READ_MASK ) <= 0)
+			            {
+			                return "";
+			            }
+			        }
+
 			        sr = new System.IO.StreamReader( docPath + @"\" + originalName );
                     body = sr.ReadToEnd();
  
