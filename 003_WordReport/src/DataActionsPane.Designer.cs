@@ -19,9 +19,9 @@ namespace WordReport
             {
                components.Dispose();
             }
-
-            base.Dispose(disposing);
          }
+
+         base.Dispose(disposing);
       }
 
       #region Component Designer generated code

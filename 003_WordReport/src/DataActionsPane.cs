@@ -156,11 +156,16 @@ namespace WordReport
                         catch (ArgumentException ae)
                         {
                            // A controls Name that is not a column of the record lands here and its
-                           // message takes the cell's place, keeping later columns in position. If
-                           // the very first titled column fails, lvItem is still null and the
-                           // NullReferenceException reaches the outer catch, which ends the whole
-                           // fill.
-                           lvItem.SubItems.Add(ae.Message);
+                           // message takes the cell's place, keeping later columns in position; for
+                           // the very first titled column it becomes the item text.
+                           if (lvItem == null)
+                           {
+                              lvItem = listRecords.Items.Add(ae.Message);
+                           }
+                           else
+                           {
+                              lvItem.SubItems.Add(ae.Message);
+                           }
                         }
                      }
                   }
@@ -302,9 +307,9 @@ namespace WordReport
       {
             // preselect from mailing list table
             DataRowView dataRowViewMailingListTableName = (DataRowView)comboMailingListType.SelectedItem;
-            // This throws when nothing is selected in the combo, for example after
-            // FillMailingListTypes found no table and disabled it.
-            string tableName = Convert.ToString(dataRowViewMailingListTableName.Row["name"]);
+            // Nothing is selected when FillMailingListTypes found no types; no table then lists
+            // no contacts.
+            string tableName = (dataRowViewMailingListTableName == null) ? "" : Convert.ToString(dataRowViewMailingListTableName.Row["name"]);
 
 
             // preselect from mailing list table options

@@ -133,10 +133,14 @@ namespace WordReport
         public String GetTableName()
         {
             string tableName = "";
-            // Returns an empty string when no row has the current id; the found row must have a
-            // table column.
+            // Returns an empty string when there is no list, no row has the current id, or the
+            // list has no table column (the CRM template's fixed row).
+            if (dataPacks.Tables.Count == 0)
+            {
+                return tableName;
+            }
             DataRow dataPack = dataPacks.Tables[0].Rows.Find(document.dataPackId);
-            if (dataPack != null)
+            if (dataPack != null && dataPack.Table.Columns.Contains("table"))
             {
                 tableName = Convert.ToString(dataPack["table"]);
             }

@@ -16,6 +16,7 @@ namespace WordReport
             // ShowDialog is modal, so the pane waits until the about box closes.
             AboutBox aboutBox = new AboutBox();
             aboutBox.ShowDialog();
+            aboutBox.Dispose();
         }
     }
 }

@@ -58,9 +58,9 @@ namespace WordReport
             // No tables means nothing was read, so the combo is disabled.
             if (tempaltes.Tables.Count > 0)
             {
-                comboTemplates.DataSource = tempaltes.Tables[0];
                 comboTemplates.DisplayMember = "name";
                 comboTemplates.ValueMember = "id";
+                comboTemplates.DataSource = tempaltes.Tables[0];
 
                 document.FillApplications(document.templateId);
                 comboTemplates.Enabled = true;

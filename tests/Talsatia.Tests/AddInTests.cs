@@ -98,6 +98,7 @@ namespace Talsatia.Tests
             Assert.Equal(40, document.templateId);
             Assert.Equal(108, document.applicationId);
             Assert.False(dataPacks.Enabled);
+            Assert.Equal("", document.GetTableName());
 
             ChooseTemplate("Projects");
             Assert.Equal(200, document.applicationId);
@@ -143,8 +144,17 @@ namespace Talsatia.Tests
             Assert.False(Field<GroupBox>(pane, "groupRecords").Visible);
             Assert.Equal(210, document.applicationId);
             Assert.Equal(new[] { "Verteilerliste" }, Texts(Field<ComboBox>(Pane<DataPackActionsPane>(), "comboDataPacks")));
+            Assert.Equal("", document.GetTableName());
             Assert.Equal(new[] { "krcontact" }, Texts(Field<ComboBox>(pane, "comboMailingListType")));
             Assert.Equal(new[] { "2", "5" }, new[] { contacts.Items[0].Text, contacts.Items[1].Text });
+        }
+
+        [Fact]
+        public void ACRMApplicationWithoutMailingListTypesLoadsNoContacts()
+        {
+            document.cachedCRMAppId = 201;
+
+            Assert.Empty(LoadContacts(null).Items);
         }
 
         [Fact]
