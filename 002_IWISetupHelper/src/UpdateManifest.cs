@@ -119,11 +119,12 @@ namespace IWISetupHelper
             }
             catch (Exception e)
             {
-                // Any exception is written to the console and swallowed, so the installer sees
-                // Commit as successful.
+                // Any exception is written to the console and passed on, so the installer sees
+                // Commit fail.
                 string message = string.Format("Error in Setup! {0}, {1}", e.Source, e.Message);
 
                 Console.WriteLine(message);
+                throw new InstallException(message, e);
             }
         }
 
@@ -158,6 +159,7 @@ namespace IWISetupHelper
                 // If the key or value is missing, this throws and the catch below takes over. The
                 // org vdirs and base.Uninstall are then skipped, but the IWS vdir is already gone.
                 targetDir = localKey.GetValue("CompaniesRootDir").ToString();
+                localKey.Close();
 
                 // get directories belonging to orgs
                 //
@@ -179,7 +181,7 @@ namespace IWISetupHelper
             }
             catch (Exception e)
             {
-                // As in Commit, errors are swallowed, so uninstall always completes from the
+                // Unlike in Commit, errors are swallowed, so uninstall always completes from the
                 // installer's view.
                 string message = string.Format("Error in Setup! {0}, {1}", e.Source, e.Message);
 

@@ -71,6 +71,10 @@ namespace Talsatia.Tests
                 Assert.Equal("report", File.ReadAllText(Path.Combine(root, "org", org, "reports", "Report.doc")));
                 Assert.Equal("letter", File.ReadAllText(Path.Combine(root, "org", org, "reports", "letters", "Letter.doc")));
             }
+
+            // a failure fails the commit
+            Directory.Delete(Path.Combine(root, "org"), true);
+            Assert.Throws<InstallException>(() => Run(() => Setup(root).Commit(new Hashtable())));
         }
 
         [Fact]
