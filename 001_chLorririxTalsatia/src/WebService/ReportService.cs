@@ -355,7 +355,7 @@ namespace ch.Lorririx.Talsatia.WebService
 
             // calculate
             string installDir, templateName, installApp;
-            installDir = ((SessionService.IUpSessConn)session.NativeObject).Company.RootDirectory;
+            installDir = session.NativeObject.Company.RootDirectory;
             string myaccount = installDir.Substring( installDir.LastIndexOf('\\') + 1 );
             string manifestLocation = string.Format( manifestPathTemplate, System.Environment.MachineName, myaccount );
             string assemblyLocation = string.Format( assemblyPathTemplate, System.Environment.MachineName, myaccount );
@@ -399,15 +399,15 @@ namespace ch.Lorririx.Talsatia.WebService
 
                 // DMS
                 DMS.DMSDocument doc = new DMS.DMSDocumentClass();
-                ((DMS.IDMSDocument)doc).Init( session.NativeObject, documentId, (int)DMS.LockId.READ_LOCK );
+                doc.Init( session.NativeObject, documentId, (int)DMS.LockId.READ_LOCK );
                 if ( doc != null )
                 {
                     // properties
-                    documentName = ((DMS.IDMSDocument)doc).get_FileName( revisionId );
-					documentKey = ((DMS.IDMSDocument)doc).Rights;
-					fileType = ((DMS.IDMSDocument)doc).get_FileType( revisionId );
+                    documentName = doc.get_FileName( revisionId );
+					documentKey = doc.Rights;
+					fileType = doc.get_FileType( revisionId );
 					// set folder
-					folderId = ((DMS.IDMSDocument)doc).Folder;
+					folderId = doc.Folder;
 				}
             }
 
@@ -506,8 +506,8 @@ namespace ch.Lorririx.Talsatia.WebService
 			if (documentKey.Length > 0)
 			{
 			    DMS.DMSRights rightHelper = new DMS.DMSRightsClass();
-				((DMS.IDMSRights)rightHelper).Init( session.NativeObject );
-				if (((DMS.IDMSRights)rightHelper).HasRight( documentKey, ((SessionService.IUpSessConn)session.NativeObject).User, DMS.RightsMask.READ_MASK ) > 0)
+				rightHelper.Init( session.NativeObject );
+				if (rightHelper.HasRight( documentKey, session.NativeObject.User, DMS.RightsMask.READ_MASK ) > 0)
 				{
 					crtRights = true;
 				}
@@ -669,8 +669,7 @@ namespace ch.Lorririx.Talsatia.WebService
                         serverDocument = new ServerDocument( stream, ".DOC" );
                     }
                      // Return the saved word document in a buffer
-                    buffer = new byte[serverDocument.Document.GetLength( 0 )];
-                    buffer = (byte[])serverDocument.Document;
+                    buffer = serverDocument.Document;
                 }
                 catch (CannotLoadManifestException cn)
                 {
@@ -1114,11 +1113,11 @@ namespace ch.Lorririx.Talsatia.WebService
                 }
 
                 DMS.DMSFolder folder = new DMS.DMSFolderClass();
-                ((DMS.IDMSFolder)folder).Init(session.NativeObject, folderId);
-                if ( ((DMS.IDMSFolder)folder).Id == -1 ) folderId = 1;
+                folder.Init(session.NativeObject, folderId);
+                if ( folder.Id == -1 ) folderId = 1;
                 arrDocument = System.Text.Encoding.UTF8.GetBytes(document);
                 DMS.DMSDocumentCollection docs = new DMS.DMSDocumentCollectionClass();
-                ((DMS.IDMSDocumentCollection)docs).Init( session.NativeObject, folderId, (int)(DMS.LockId.READ_LOCK), (int)DMS.DMSDocumentLoadMode.LOAD_CUR_REVISION );
+                docs.Init( session.NativeObject, folderId, (int)(DMS.LockId.READ_LOCK), (int)DMS.DMSDocumentLoadMode.LOAD_CUR_REVISION );
 
                 // save document
                 filename = string.Format( "{0}.xml", filename );
@@ -1133,22 +1132,22 @@ namespace ch.Lorririx.Talsatia.WebService
 
                 if (documentId == -1)
                 {
-                    doc = ((DMS.IDMSDocumentCollection)docs).AddFile( applicationId, filename, "application/xml-talsatia", arrDocument, folderId);
-                    ((DMS.IDMSDocument)doc).set_Title(((SessionService.IUpSessConn)session.NativeObject).LCID, title);
-                    ((DMS.IDMSDocument)doc).set_Description(((SessionService.IUpSessConn)session.NativeObject).LCID, description);
-                    ((DMS.IDMSDocument)doc).set_Keywords(((SessionService.IUpSessConn)session.NativeObject).LCID, keywords);
-                    ((DMS.IDMSDocument)doc).DatapackId = datapackId;
-                    ((DMS.IDMSDocument)doc).RecordId = recordId;
+                    doc = docs.AddFile( applicationId, filename, "application/xml-talsatia", arrDocument, folderId);
+                    doc.set_Title(session.NativeObject.LCID, title);
+                    doc.set_Description(session.NativeObject.LCID, description);
+                    doc.set_Keywords(session.NativeObject.LCID, keywords);
+                    doc.DatapackId = datapackId;
+                    doc.RecordId = recordId;
                 }
                 else
                 {
                     // revision number is not supported!
-                    doc = ((DMS.IDMSDocumentCollection)docs).GetDocumentById(documentId);
-                    ((DMS.IDMSDocument)doc).Checkout();
-                    ((DMS.IDMSDocument)doc).Checkin(arrDocument, "application/xml-talsatia");
+                    doc = docs.GetDocumentById(documentId);
+                    doc.Checkout();
+                    doc.Checkin(arrDocument, "application/xml-talsatia");
                 }
  
-                ((DMS.IDMSDocumentCollection)docs).Save();
+                docs.Save();
                 return true;
 
             }
@@ -1202,22 +1201,22 @@ namespace ch.Lorririx.Talsatia.WebService
                 doc.Load(session, 108);
 
                 // FIX management
-                docPath = ((SessionService.IUpSessConn)session.NativeObject).Company.UploadDirectory + "\\files\\"
-                          + ((AppService.IUpApplication)doc.NativeObject).Template.Directory + "\\" + ((AppService.IUpApplication)doc.NativeObject).Name;
+                docPath = session.NativeObject.Company.UploadDirectory + "\\files\\"
+                          + doc.NativeObject.Template.Directory + "\\" + doc.NativeObject.Name;
                  
                     // document object
                     DMS.DMSDocument xmlDoc = new DMS.DMSDocumentClass() ;
-			        ((DMS.IDMSDocument)xmlDoc).Init(session.NativeObject, documentId, (int)DMS.LockId.READ_LOCK);
+			        xmlDoc.Init(session.NativeObject, documentId, (int)DMS.LockId.READ_LOCK);
 
-			        originalName = ((DMS.IDMSDocument)xmlDoc).get_FileName(revisionId);
+			        originalName = xmlDoc.get_FileName(revisionId);
 
 			        // document's rights
-			        string documentKey = ((DMS.IDMSDocument)xmlDoc).Rights;
+			        string documentKey = xmlDoc.Rights;
 			        if (documentKey.Length > 0)
 			        {
 			            DMS.DMSRights rightHelper = new DMS.DMSRightsClass();
-			            ((DMS.IDMSRights)rightHelper).Init( session.NativeObject );
-			            if (((DMS.IDMSRights)rightHelper).HasRight( documentKey, ((SessionService.IUpSessConn)session.NativeObject).User, DMS.RightsMask.READ_MASK ) <= 0)
+			            rightHelper.Init( session.NativeObject );
+			            if (rightHelper.HasRight( documentKey, session.NativeObject.User, DMS.RightsMask.READ_MASK ) <= 0)
 			            {
 			                return "";
 			            }
