@@ -366,10 +366,10 @@ namespace ch.Lorririx.Talsatia.WebService
             string webServiceURL = string.Format( webServiceURLTemplate, System.Environment.MachineName, "IWS" );
 
 			int folderId = -1;
- 			bool crtShouldDelete = true;
+ 			bool shouldDelete = true;
 
-			bool crtRights = false;
-			bool crtXML = false;
+			bool hasRights = false;
+			bool loadXMLContent = false;
 			string documentName = "";
 			string downloadDocument = "";
 			string fileType = "";
@@ -395,7 +395,7 @@ namespace ch.Lorririx.Talsatia.WebService
             if ( documentId > 0 && revisionId > 0 )
             {
                 // need to delete after
-                crtShouldDelete = true;
+                shouldDelete = true;
 
                 // DMS
                 DMS.DMSDocument doc = new DMS.DMSDocumentClass();
@@ -488,7 +488,7 @@ namespace ch.Lorririx.Talsatia.WebService
 					documentName = "Report.doc";
 					if (fileType.Contains(@"application/xml-talsatia"))
 					{
-						crtXML = true;
+						loadXMLContent = true;
 					}
 				}
 
@@ -496,7 +496,7 @@ namespace ch.Lorririx.Talsatia.WebService
 				// a temporal file will be created in the client /content directory, 
 				// it need to be removed from the webservice context.but if the app is not customized
 				// the file will be owned by the machine which requested it.
-				crtShouldDelete = false;
+				shouldDelete = false;
 
 				documentName = documentName.Replace(" ", "_");
 				downloadDocument = string.Format( documentPathTemplate, installDir, documentName );
@@ -509,16 +509,16 @@ namespace ch.Lorririx.Talsatia.WebService
 				rightHelper.Init( session.NativeObject );
 				if (rightHelper.HasRight( documentKey, session.NativeObject.User, DMS.RightsMask.READ_MASK ) > 0)
 				{
-					crtRights = true;
+					hasRights = true;
 				}
 			}
 			else
             {
-				crtRights = true;
+				hasRights = true;
 			}
 
 			// open the document, save the document
-			if ( crtRights == true )
+			if ( hasRights == true )
 			{
 				System.IO.FileStream stream = null;
 				ServerDocument serverDocument = null;
@@ -567,15 +567,15 @@ namespace ch.Lorririx.Talsatia.WebService
 						docNotCustomized = true;
 					}
 				}
-				catch (System.IO.FileNotFoundException ex2)
+				catch (System.IO.FileNotFoundException ex)
 				{
 					comDebugHelper.Trace(string.Format("File not found: {0}\n", downloadDocument));
-					comDebugHelper.Trace(ex2.Message + "\n");
+					comDebugHelper.Trace(ex.Message + "\n");
 				}
-				catch (Exception ex3)
+				catch (Exception ex)
 				{
 					comDebugHelper.Trace(string.Format("Unexpected exception: {0}\n", downloadDocument));
-					comDebugHelper.Trace(ex3.Message + "\n");
+					comDebugHelper.Trace(ex.Message + "\n");
 				}
 
 				if (docNotCustomized == true)
@@ -652,7 +652,7 @@ namespace ch.Lorririx.Talsatia.WebService
                         serverDocument.CachedData.HostItems["WordReport.ThisDocument"].CachedData["cachedRevisionId"].SerializeDataInstance(revisionId);
 						serverDocument.CachedData.HostItems["WordReport.ThisDocument"].CachedData["cachedCRMAppId"].SerializeDataInstance(crmAppId);
 
-                        serverDocument.CachedData.HostItems["WordReport.ThisDocument"].CachedData["cachedLoadXMLContent"].SerializeDataInstance(crtXML);
+                        serverDocument.CachedData.HostItems["WordReport.ThisDocument"].CachedData["cachedLoadXMLContent"].SerializeDataInstance(loadXMLContent);
 
                      }
                     else
@@ -676,15 +676,15 @@ namespace ch.Lorririx.Talsatia.WebService
                     comDebugHelper.Trace(string.Format("Not a customized document: {0}\n", downloadDocument));
                     comDebugHelper.Trace(cn.Message + "\n");
                 }
-                catch (System.IO.FileNotFoundException ex2)
+                catch (System.IO.FileNotFoundException ex)
                 {
 					comDebugHelper.Trace(string.Format("File not found: {0}\n", downloadDocument));
-					comDebugHelper.Trace(ex2.Message + "\n");
+					comDebugHelper.Trace(ex.Message + "\n");
 				}
-                catch (Exception ex3)
+                catch (Exception ex)
                 {
                     comDebugHelper.Trace(string.Format("Unexpected Exception: {0}\n", downloadDocument));
-                    comDebugHelper.Trace(ex3.Message + "\n");
+                    comDebugHelper.Trace(ex.Message + "\n");
 				}
                 finally
                 {
@@ -701,7 +701,7 @@ namespace ch.Lorririx.Talsatia.WebService
 					}
 
                     // delete downloaded file
-                    if (crtShouldDelete)
+                    if (shouldDelete)
 					{
 						System.IO.File.Delete(downloadDocument);
 					}
@@ -766,13 +766,13 @@ namespace ch.Lorririx.Talsatia.WebService
 				}
 
 				// retrieve
-				AppService.ControlCollectionCOM dataPacks = new AppService.ControlCollectionCOM();
-				dataPacks.LoadByDataPack( session, dataPackId );
+				AppService.ControlCollectionCOM controls = new AppService.ControlCollectionCOM();
+				controls.LoadByDataPack( session, dataPackId );
 
 				// disconnect
 				DisconnectSession( session, t, sessionId, ticket.Length == 0 );
 
-				return Helpers.XmlSerializerHelper.GetObjAsXmlDocument( dataPacks );
+				return Helpers.XmlSerializerHelper.GetObjAsXmlDocument( controls );
 			}
 			catch (Exception)
 			{
@@ -1197,12 +1197,12 @@ namespace ch.Lorririx.Talsatia.WebService
                     return "";
                 }
 
-                AppService.ApplicationCOM doc = new AppService.ApplicationCOM();
-                doc.Load(session, 108);
+                AppService.ApplicationCOM application = new AppService.ApplicationCOM();
+                application.Load(session, 108);
 
                 // FIX management
                 docPath = session.NativeObject.Company.UploadDirectory + "\\files\\"
-                          + doc.NativeObject.Template.Directory + "\\" + doc.NativeObject.Name;
+                          + application.NativeObject.Template.Directory + "\\" + application.NativeObject.Name;
                  
                     // document object
                     DMS.DMSDocument xmlDoc = new DMS.DMSDocumentClass() ;
