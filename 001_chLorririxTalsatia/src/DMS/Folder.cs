@@ -374,12 +374,10 @@ namespace ch.Lorririx.Talsatia.DMS
 		{
 			try
 			{
-				DMSRights comDMSRights = new DMSRightsClass();
 				comDMSFolderCollection.Init(session.NativeObject, 1 , 1);
-				object comDMSFolders = comDMSFolderCollection.GetTree(0, TreeMode.DMSTreeProperties );
 				// The tree comes back as a COM array. Its bounds are read instead of assuming it
 				// starts at 0.
-				Array folderArray = (Array)comDMSFolders;
+				Array folderArray = (Array)comDMSFolderCollection.GetTree(0, TreeMode.DMSTreeProperties );
 				for(int index = folderArray.GetLowerBound(0); index <= folderArray.GetUpperBound(0); index++)
 				{
 					DMSFolder comFolder  = (DMSFolder) folderArray.GetValue(index);

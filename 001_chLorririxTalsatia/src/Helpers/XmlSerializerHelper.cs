@@ -6,7 +6,7 @@ using System.IO;
 namespace ch.Lorririx.Talsatia.Helpers
 {
 	/// <summary>
-	/// Zusammenfassung für XmlSerialiazerHelper.
+	/// Zusammenfassung für XmlSerializerHelper.
 	/// </summary>
 	public class XmlSerializerHelper
 	{
@@ -21,16 +21,15 @@ namespace ch.Lorririx.Talsatia.Helpers
 		public static XmlDocument GetObjAsXmlDocument(object toConvert)
 		{
 			XmlDocument xmlDoc = new XmlDocument();
-			// Create a new XmlCodeSerializer object.
+			// Create a new XmlSerializer object.
 			XmlSerializer xmlSerial = new XmlSerializer(toConvert.GetType());
 			// Create a TextWriter to read the serialized data.
 			StringBuilder sb = new StringBuilder();
 			TextWriter tw = new StringWriter(sb);
 			// Serialize the object
 			xmlSerial.Serialize(tw,toConvert);
-			var str = tw.ToString();
 			// Goes through a string so the result is a standalone XmlDocument.
-			xmlDoc.LoadXml(str);
+			xmlDoc.LoadXml(tw.ToString());
 			return xmlDoc;
 		}
 	}
