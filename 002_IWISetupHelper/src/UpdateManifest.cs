@@ -56,9 +56,6 @@ namespace IWISetupHelper
                 //set from passed param
                 if (this.Context != null)
                 {
-                    string docName = this.Context.Parameters["documentName"];
-                    string solutionName = this.Context.Parameters["solutionName"];
-                    string version = this.Context.Parameters["applicationManifestVersion"];
                     targetDir = this.Context.Parameters["targetDir"];
                 }
                 else
@@ -284,23 +281,23 @@ namespace IWISetupHelper
         {
             try
             {
-                DirectoryEntry newVDir;
+                DirectoryEntry rootVDir;
 
                 // Check if IIS (Web) or FTP service
                 if (_DirectoryType == VDirType.WEB_IIS_DIR)
                 {
-                    newVDir = new DirectoryEntry("IIS://" + _ServerName + "/W3SVC/1/Root");
+                    rootVDir = new DirectoryEntry("IIS://" + _ServerName + "/W3SVC/1/Root");
                 }
                 else
                 {
-                    newVDir = new DirectoryEntry("IIS://" + _ServerName + "/MSFTPSVC/1/Root");
+                    rootVDir = new DirectoryEntry("IIS://" + _ServerName + "/MSFTPSVC/1/Root");
                 }
 
                 // Add the virtual directory
-                DirectoryEntries vdirs = newVDir.Children;
+                DirectoryEntries vdirs = rootVDir.Children;
                 // The new child takes the schema class of the Root entry it is added under, so web
                 // and FTP each get their own vdir class.
-                DirectoryEntry vdirChild = vdirs.Add(_VDirName, newVDir.SchemaClassName.ToString());
+                DirectoryEntry vdirChild = vdirs.Add(_VDirName, rootVDir.SchemaClassName);
 
                 // This first commit creates the node in the IIS metabase. The path and app
                 // properties below are stored only by the second commit.
@@ -342,7 +339,7 @@ namespace IWISetupHelper
             {
                 // Failures are reported only through the return value and Error; no exception
                 // leaves this method.
-                _Error = ex.Message.ToString();
+                _Error = ex.Message;
 
                 return false;
             }
@@ -360,26 +357,26 @@ namespace IWISetupHelper
         {
             try
             {
-                DirectoryEntry newVDir;
+                DirectoryEntry rootVDir;
 
                 //check what type we use
                 if (_DirectoryType == VDirType.WEB_IIS_DIR)
                 {
-                    newVDir = new DirectoryEntry("IIS://" + _ServerName + "/W3SVC/1/Root");
+                    rootVDir = new DirectoryEntry("IIS://" + _ServerName + "/W3SVC/1/Root");
                 }
                 else
                 {
-                    newVDir = new DirectoryEntry("IIS://" + _ServerName + "/MSFTPSVC/1/Root");
+                    rootVDir = new DirectoryEntry("IIS://" + _ServerName + "/MSFTPSVC/1/Root");
                 }
 
                 //remove the vdir
-                DirectoryEntries vdirs = newVDir.Children;
+                DirectoryEntries vdirs = rootVDir.Children;
 
                 // Find throws when no vdir of that name exists. DeleteVDir catches it and returns
                 // false, so the loop goes on to the next organisation.
-                vdirs.Remove(vdirs.Find(_VDirName, newVDir.SchemaClassName.ToString()));
+                vdirs.Remove(vdirs.Find(_VDirName, rootVDir.SchemaClassName));
                 // The removal is committed on the parent Root entry, not on the removed child.
-                newVDir.CommitChanges();
+                rootVDir.CommitChanges();
 
                 _Error = "";
 
@@ -387,7 +384,7 @@ namespace IWISetupHelper
             }
             catch (Exception ex)
             {
-                _Error = ex.Message.ToString();
+                _Error = ex.Message;
 
                 return false;
             }
