@@ -34,13 +34,13 @@ namespace WordReport
       {
          this.columnControl = new System.Windows.Forms.ColumnHeader();
          this.groupRecords = new System.Windows.Forms.GroupBox();
-         this.lblREportId = new System.Windows.Forms.Label();
+         this.lblReportId = new System.Windows.Forms.Label();
          this.lblCompany = new System.Windows.Forms.Label();
          this.tbReportId = new System.Windows.Forms.TextBox();
          this.tbCompany = new System.Windows.Forms.TextBox();
          this.btnLoadData = new System.Windows.Forms.Button();
          this.tbApplicationId = new System.Windows.Forms.TextBox();
-         this.ApplicationId = new System.Windows.Forms.Label();
+         this.lblApplicationId = new System.Windows.Forms.Label();
          this.listData = new System.Windows.Forms.ListView();
          this.colControl = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
          this.colValue = ((System.Windows.Forms.ColumnHeader)(new System.Windows.Forms.ColumnHeader()));
@@ -63,13 +63,13 @@ namespace WordReport
          // 
          this.groupRecords.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-         this.groupRecords.Controls.Add(this.lblREportId);
+         this.groupRecords.Controls.Add(this.lblReportId);
          this.groupRecords.Controls.Add(this.lblCompany);
          this.groupRecords.Controls.Add(this.tbReportId);
          this.groupRecords.Controls.Add(this.tbCompany);
          this.groupRecords.Controls.Add(this.btnLoadData);
          this.groupRecords.Controls.Add(this.tbApplicationId);
-         this.groupRecords.Controls.Add(this.ApplicationId);
+         this.groupRecords.Controls.Add(this.lblApplicationId);
          this.groupRecords.Controls.Add(this.listData);
          this.groupRecords.Controls.Add(this.listRecords);
          this.groupRecords.Location = new System.Drawing.Point(3, 2);
@@ -79,14 +79,14 @@ namespace WordReport
          this.groupRecords.TabStop = false;
          this.groupRecords.Text = "Table Data";
          // 
-         // lblREportId
+         // lblReportId
          // 
-         this.lblREportId.AutoSize = true;
-         this.lblREportId.Location = new System.Drawing.Point(6, 508);
-         this.lblREportId.Name = "lblREportId";
-         this.lblREportId.Size = new System.Drawing.Size(48, 13);
-         this.lblREportId.TabIndex = 16;
-         this.lblREportId.Text = "ReportId";
+         this.lblReportId.AutoSize = true;
+         this.lblReportId.Location = new System.Drawing.Point(6, 508);
+         this.lblReportId.Name = "lblReportId";
+         this.lblReportId.Size = new System.Drawing.Size(48, 13);
+         this.lblReportId.TabIndex = 16;
+         this.lblReportId.Text = "ReportId";
          // 
          // lblCompany
          // 
@@ -131,14 +131,14 @@ namespace WordReport
          this.tbApplicationId.Size = new System.Drawing.Size(100, 20);
          this.tbApplicationId.TabIndex = 12;
          // 
-         // ApplicationId
+         // lblApplicationId
          // 
-         this.ApplicationId.AutoSize = true;
-         this.ApplicationId.Location = new System.Drawing.Point(6, 482);
-         this.ApplicationId.Name = "ApplicationId";
-         this.ApplicationId.Size = new System.Drawing.Size(68, 13);
-         this.ApplicationId.TabIndex = 11;
-         this.ApplicationId.Text = "ApplicationId";
+         this.lblApplicationId.AutoSize = true;
+         this.lblApplicationId.Location = new System.Drawing.Point(6, 482);
+         this.lblApplicationId.Name = "lblApplicationId";
+         this.lblApplicationId.Size = new System.Drawing.Size(68, 13);
+         this.lblApplicationId.TabIndex = 11;
+         this.lblApplicationId.Text = "ApplicationId";
          // 
          // listData
          // 
@@ -307,7 +307,7 @@ namespace WordReport
       private System.Windows.Forms.GroupBox groupRecords;
       private System.Windows.Forms.ListView listRecords;
       private System.Windows.Forms.TextBox tbApplicationId;
-      private System.Windows.Forms.Label ApplicationId;
+      private System.Windows.Forms.Label lblApplicationId;
       private System.Windows.Forms.ListView listData;
       private System.Windows.Forms.ColumnHeader colControl;
       private System.Windows.Forms.ColumnHeader colValue;
@@ -315,7 +315,7 @@ namespace WordReport
       private System.Windows.Forms.TextBox tbCompany;
       private System.Windows.Forms.TextBox tbReportId;
       private System.Windows.Forms.Label lblCompany;
-      private System.Windows.Forms.Label lblREportId;
+      private System.Windows.Forms.Label lblReportId;
       private System.Windows.Forms.GroupBox groupCRM;
       private System.Windows.Forms.Button btnCRMData;
       private System.Windows.Forms.Button btnGenerate;

@@ -199,7 +199,7 @@ namespace WordReport
                                                         document.sessionId,
                                                         document.ticket,
                                                         document.dataPackId)
-                                 .OuterXml.ToString());
+                                 .OuterXml);
                controls.ReadXml(sr);
 
                if (controls.Tables.Count > 0)
@@ -239,7 +239,7 @@ namespace WordReport
             FillRecords();
          }
       }
-      #region Event Procesdures
+      #region Event Procedures
       private void btnLoadData_Click(object sender, EventArgs e)
       {
          Cursor.Current = Cursors.WaitCursor;
@@ -283,7 +283,7 @@ namespace WordReport
 
               try
               {
-                  string textToBeDragged = selectedSubItem.Text.ToString();
+                  string textToBeDragged = selectedSubItem.Text;
 
                   ((ListView)sender).DoDragDrop(textToBeDragged, DragDropEffects.Copy | DragDropEffects.Move);
               }

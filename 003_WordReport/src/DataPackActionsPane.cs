@@ -32,13 +32,13 @@ namespace WordReport
             Cursor.Current = Cursors.Default;
         }
 
-        public void FillComboBox(int applicationId, int type)
+        public void FillComboBox(int applicationId, int templateId)
         {
-            int intVal;
+            int dataPackId;
 
-            // For the CRM template type the list is one fixed row with id 0, built locally without
+            // For the CRM template the list is one fixed row with id 0, built locally without
             // a service call; applicationId is ignored.
-            if (type == document.crmTemplateId)
+            if (templateId == document.crmTemplateId)
             {
                 // Reset drops every table, so the table added next is Tables[0].
                 dataPacks.Reset();
@@ -108,13 +108,13 @@ namespace WordReport
                     {
                         // Binding selects the first row, so its id is copied to the document at
                         // once; no selection gives -1.
-                        int.TryParse(comboDataPacks.SelectedValue.ToString(), out intVal);
+                        int.TryParse(comboDataPacks.SelectedValue.ToString(), out dataPackId);
                     }
                     catch (NullReferenceException)
                     {
-                        intVal = -1;
+                        dataPackId = -1;
                     }
-                    document.dataPackId = intVal;
+                    document.dataPackId = dataPackId;
                 }
                 else
                 {
@@ -126,9 +126,9 @@ namespace WordReport
                 comboDataPacks.Enabled = false;
             }
         }
-        public void SetGroupVisibility(bool visiblity)
+        public void SetGroupVisibility(bool visibility)
         {
-            groupDataPacks.Visible = visiblity;
+            groupDataPacks.Visible = visibility;
         }
         public String GetTableName()
         {
@@ -150,17 +150,17 @@ namespace WordReport
         private void comboDataPacks_SelectedIndexChanged(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            int intVal;
+            int dataPackId;
             
             try
             {
-                int.TryParse(comboDataPacks.SelectedValue.ToString(), out intVal);
+                int.TryParse(comboDataPacks.SelectedValue.ToString(), out dataPackId);
             }
             catch (NullReferenceException)
             {
-                intVal = -1;
+                dataPackId = -1;
             }
-            document.dataPackId = intVal;
+            document.dataPackId = dataPackId;
 
             Cursor.Current = Cursors.Default;
         }

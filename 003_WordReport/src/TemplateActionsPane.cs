@@ -13,7 +13,7 @@ namespace WordReport
     partial class TemplateActionsPane : UserControl
     {
         private ThisDocument document;
-        private DataSet tempaltes = new DataSet();
+        private DataSet templates = new DataSet();
 
         public TemplateActionsPane()
         {
@@ -37,7 +37,7 @@ namespace WordReport
             Cursor.Current = Cursors.Default;
         }
 
-        public void FillComoboBox()
+        public void FillComboBox()
         {
             try
             {
@@ -45,7 +45,7 @@ namespace WordReport
                 // the data set keeps its earlier tables.
                 System.IO.StringReader template = new StringReader(document.ipReports.GetTemplates(document.company, document.user, document.password, document.sessionId, document.ticket).OuterXml);
                 
-                tempaltes.ReadXml(template);
+                templates.ReadXml(template);
             }
             catch (System.Net.WebException we)
             {
@@ -56,11 +56,11 @@ namespace WordReport
                 MessageBox.Show(ex.Message, "Get Talsatia Templates");
             }
             // No tables means nothing was read, so the combo is disabled.
-            if (tempaltes.Tables.Count > 0)
+            if (templates.Tables.Count > 0)
             {
                 comboTemplates.DisplayMember = "name";
                 comboTemplates.ValueMember = "id";
-                comboTemplates.DataSource = tempaltes.Tables[0];
+                comboTemplates.DataSource = templates.Tables[0];
 
                 document.FillApplications(document.templateId);
                 comboTemplates.Enabled = true;
@@ -70,31 +70,31 @@ namespace WordReport
                 comboTemplates.Enabled = false;
             }
         }
-        public void SetGroupVisibility(bool visiblity)
+        public void SetGroupVisibility(bool visibility)
         {
-            groupTemplates.Visible = visiblity;
+            groupTemplates.Visible = visibility;
         }
 
         private void comboTemplates_SelectedIndexChanged(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            int intVal;
+            int templateId;
 
             try
             {
                 // SelectedValue is null with no selection, so ToString throws and the id becomes
                 // -1; a non-numeric value parses to 0.
-                int.TryParse(comboTemplates.SelectedValue.ToString(), out intVal);
+                int.TryParse(comboTemplates.SelectedValue.ToString(), out templateId);
             }
             catch (NullReferenceException)
             {
-                intVal = -1;
+                templateId = -1;
             }
             
             // Reselecting the current template skips the refill.
-            if (intVal != document.templateId)
+            if (templateId != document.templateId)
             {
-                document.FillApplications(intVal);
+                document.FillApplications(templateId);
             }
             
             Cursor.Current = Cursors.Default;

@@ -81,7 +81,7 @@ namespace WordReport
             this.ActionsPane.Controls.Add(dataPane);
 
             RefreshReportInfo();
-            templatePane.FillComoboBox();
+            templatePane.FillComboBox();
         }
 
         private void ThisDocument_Shutdown(object sender, EventArgs e)
